@@ -73,7 +73,10 @@ public class GoogleManager : MonoBehaviour
                 }
             });
         }
-        Social.ShowAchievementsUI();
+        else
+        {
+            Social.ShowAchievementsUI();
+        }
     }
 
     public void ShowLeaderboardUI()
@@ -89,8 +92,10 @@ public class GoogleManager : MonoBehaviour
                 }
             });
         } 
-        PlayGamesPlatform.Instance.ShowLeaderboardUI();
-        Social.ShowLeaderboardUI();
+        else
+        {
+            Social.ShowLeaderboardUI();
+        }
     }
 
 

@@ -111,4 +111,24 @@ public class JobTests
         Assert.Equal(1, Count(output, "Success"));
         Assert.Contains("signed out", output);
     }
+
+    [Theory]
+    [InlineData("ShowAchievementUI", "achievements UI opened")]
+    [InlineData("ShowLeaderboardUI", "leaderboard UI opened")]
+    public void TheUIOpensOnceSignedInAndOnceAfterSigningIn(string method, string opened)
+    {
+        string output = Session($"GoogleManager\nGoogleManager {method}\nGoogleManager Signout\nGoogleManager {method}");
+
+        Assert.Equal(2, Count(output, opened));
+        Assert.Equal(1, Count(output, "Result : True"));
+    }
+
+    [Fact]
+    public void SignoutSignsOutOnlyASignedInPlayer()
+    {
+        string output = Session("GoogleManager\nGoogleManager Signout\nGoogleManager Signout");
+
+        Assert.False(Social.localUser.authenticated);
+        Assert.Equal(1, Count(output, "signed out"));
+    }
 }
