@@ -53,7 +53,7 @@ namespace UnityEngine
 
         public static GameObject Find(string name)
         {
-            return FindObjectsOfType(typeof(GameObject)).Cast<GameObject>().FirstOrDefault(o => o.name == name);
+            return scene.FirstOrDefault(o => o.name == name);
         }
 
         public Component AddComponent(Type type)
