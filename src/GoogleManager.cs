@@ -14,6 +14,7 @@ public class GoogleManager : MonoBehaviour
         if(FindObjectsOfType(GetType()).Length > 1)
         {
             Destroy(gameObject);
+            return;
         }
 
         InitGPGS();        
