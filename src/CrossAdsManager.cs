@@ -62,7 +62,7 @@ public class CrossAdsManager : MonoBehaviour
         AndroidJNI.AttachCurrentThread();
         jc = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
         currentActivity = jc.GetStatic<AndroidJavaObject>("currentActivity");
-        crossAdsForUnity = new AndroidJavaObject("com.crossads.onestore.CrossAdsForUnity", new object[0]);
+        crossAdsForUnity = new AndroidJavaObject("com.crossads.onestore.CrossAdsForUnity");
         
         SetTest(true);
         Init();
