@@ -73,7 +73,7 @@ public class CrossAdsManager : MonoBehaviour
         Debug.Log("--------------------------------------------------OnApplicationQuit");
 
         // Every SDK call is skipped while crossAdsForUnity is null, so calls made before Start
-        // does nothing.
+        // do nothing.
         if (crossAdsForUnity != null)
         {
             crossAdsForUnity.Call("destroy");
